@@ -17,7 +17,7 @@ public class AttackOnPlayer : MonoBehaviour
 
 	private bool showKillScreenEffect;
 	/// <summary>
-	/// Static flag shared by all enemies; set true by any attack and never cleared here.
+	/// Unused: an attack sets Global.attack, which the round reads.
 	/// </summary>
 	public static bool attack;
 
@@ -44,7 +44,7 @@ public class AttackOnPlayer : MonoBehaviour
 			animation.CrossFade (attackAnimation[Random.Range (0, attackAnimation.GetLength (0))].name, 0.2f, PlayMode.StopAll);
 			showKillScreenEffect = true;
 			gunHanddler.HideAllGuns ();
-			attack = true;
+			Global.attack = true;
 		}
 	}
 

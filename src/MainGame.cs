@@ -162,8 +162,7 @@ public class MainGame : MonoBehaviour
 				  
 						} else if (Global.isPause) {
 								Global.isPause = false;
-								gunHanddler.showGuns ();
-                                inputControler.enabled = true;
+								setDeActivePanel (pn_pause);
 						}
 				}
 		
