@@ -146,7 +146,7 @@ namespace UnityEngine
 
 	public enum AndroidActivityIndicatorStyle
 	{
-		DontShow, Large, InversedLarge, Small, InversedSmall
+		Large
 	}
 
 	public static class Handheld
