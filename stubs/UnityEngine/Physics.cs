@@ -51,13 +51,14 @@ namespace UnityEngine
 
 		internal static void Step ()
 		{
-			foreach (GameObject g in Engine.Live ()) {
+			var live = Engine.Live ().ToList ();
+			foreach (GameObject g in live) {
 				Rigidbody body = g.GetComponent<Rigidbody> ();
 				if (body != null) {
 					g.transform.position += body.velocity * Time.deltaTime;
 				}
 			}
-			var colliders = Engine.Live ().SelectMany (g => g.components.OfType<Collider> ()).ToList ();
+			var colliders = live.SelectMany (g => g.components.OfType<Collider> ()).ToList ();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders [i], b = colliders [j];
