@@ -242,12 +242,12 @@ public class MainGame : MonoBehaviour
         // Keeps checkDeath and checkDeath2 from setting success again before the new scene loads.
         isTrue = true;
         Global.isSucess = false;
-		// Both keys get the same value, so finishing level 3 stores 4 as the selected and unlocked
-		// level.
+		// Finishing level 3 stores 4 as the selected level, and as the unlocked one unless a higher
+		// level is unlocked already.
 		PlayerPrefs.SetInt("selectedLevel", selectedLevel + 1);
 		PlayerPrefs.Save();
 		
-		PlayerPrefs.SetInt("unlockLevel", selectedLevel + 1);
+		PlayerPrefs.SetInt("unlockLevel", System.Math.Max(PlayerPrefs.GetInt("unlockLevel", 1), selectedLevel + 1));
 		PlayerPrefs.Save();
 		
 		Application.LoadLevel(1);

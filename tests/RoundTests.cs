@@ -64,10 +64,18 @@ public class RoundTests : Play
 		Assert.True (GameObject.Find ("Player").GetComponent<FPSInputController> ().enabled);
 	}
 
-	[Fact]
-	public void ThreeKillsAtLevelOneWinAndNextUnlocksLevelTwo ()
+	/// <summary>Level 1 is played from its card, stepped back to from the highest unlocked one.</summary>
+	[Theory]
+	[InlineData (1, 2)]
+	[InlineData (3, 3)]
+	public void ThreeKillsAtLevelOneWinAndNextUnlocksLevelTwoButKeepsHigherProgress (int unlocked, int unlockedAfter)
 	{
-		Round (1);
+		PlayerPrefs.SetInt ("unlockLevel", unlocked);
+		Run ("click 200 280");
+		for (int card = unlocked; card > 1; card--) {
+			Run ("click 200 230");
+		}
+		Run ("click 400 370");
 		Run ("key F1", "wait 16");
 		Assert.Equal (3, Deer ().Length);
 		for (int shots = 0; Deer ().Length > 0 && shots < 6; shots++) {
@@ -80,7 +88,7 @@ public class RoundTests : Play
 		Run ("press pn_next 3");
 		Assert.Equal (1, Application.loadedLevel);
 		PlayerPrefs.path = PlayerPrefs.path;
-		Assert.Equal (2, PlayerPrefs.GetInt ("unlockLevel"));
+		Assert.Equal (unlockedAfter, PlayerPrefs.GetInt ("unlockLevel"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("selectedLevel"));
 	}
 
