@@ -5,11 +5,16 @@ using Xunit;
 
 public class RoundTests : Play
 {
-	/// <summary>Plays the level from the main menu: Play, then Play on its card.</summary>
-	void Round (int level)
+	/// <summary>Plays the level from the main menu: Play, back from the highest unlocked card to its
+	/// own, then Play on it.</summary>
+	void Round (int level, int unlocked = 0)
 	{
-		PlayerPrefs.SetInt ("unlockLevel", level);
-		Run ("click 200 280", "click 400 370");
+		PlayerPrefs.SetInt ("unlockLevel", Math.Max (level, unlocked));
+		Run ("click 200 280");
+		for (int card = unlocked; card > level; card--) {
+			Run ("click 200 230");
+		}
+		Run ("click 400 370");
 	}
 
 	static GameObject[] Deer () => GameObject.FindGameObjectsWithTag ("stag");
@@ -64,18 +69,12 @@ public class RoundTests : Play
 		Assert.True (GameObject.Find ("Player").GetComponent<FPSInputController> ().enabled);
 	}
 
-	/// <summary>Level 1 is played from its card, stepped back to from the highest unlocked one.</summary>
 	[Theory]
 	[InlineData (1, 2)]
 	[InlineData (3, 3)]
 	public void ThreeKillsAtLevelOneWinAndNextUnlocksLevelTwoButKeepsHigherProgress (int unlocked, int unlockedAfter)
 	{
-		PlayerPrefs.SetInt ("unlockLevel", unlocked);
-		Run ("click 200 280");
-		for (int card = unlocked; card > 1; card--) {
-			Run ("click 200 230");
-		}
-		Run ("click 400 370");
+		Round (1, unlocked);
 		Run ("key F1", "wait 16");
 		Assert.Equal (3, Deer ().Length);
 		for (int shots = 0; Deer ().Length > 0 && shots < 6; shots++) {
