@@ -55,7 +55,7 @@ public class MainGame : MonoBehaviour
 		if (Global.selectGuns)
         {
 						gunHanddler.HideAllGuns ();
-						GUI.DrawTexture (new Rect (new Rect (Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.7f)), gunsbg);
+						GUI.DrawTexture (new Rect (Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.7f), gunsbg);
 				if (GUI.Button (new Rect (Screen.width * 0.25f, Screen.height * 0.35f, Screen.width * 0.2f, Screen.height * 0.2f), string.Empty, skin.customStyles [7]) || Input.GetKeyDown (KeyCode.F1)) {
 						print ("gun1");
 						inputControler.enabled = true;

@@ -160,10 +160,6 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public Rect (Rect source) : this (source.x, source.y, source.width, source.height)
-		{
-		}
-
 		public bool Contains (Vector2 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 
 		public override string ToString () => FormattableString.Invariant ($"{x:0.#} {y:0.#} {width:0.#} {height:0.#}");
