@@ -87,7 +87,7 @@ public class HealthBar : MonoBehaviour {
 		}
 		// Half the screen width scaled by the fraction left, e.g. 800 px wide with 27 of 54 gives
 		// 200.
-		healthBarLength = (Screen.width / 2) * (curHealth / (float)maxHealth)  ;
+		healthBarLength = (Screen.width / 2) * (curHealth / maxHealth)  ;
 	}
 	
 	IEnumerator WaitLife(int duration)
