@@ -159,11 +159,9 @@ using UnityEngine;
 		      if(Time.time > nextFire && !(isReloading)){  		      
 		        if(currentBulletsInMagazine > 0){      
                  animation.Play(attackAnim.name,PlayMode.StopAll);      
-                 float angle = Vector3.Angle(player.position-transform.position, transform.TransformDirection(Vector3.forward));  
 
 		         for(int i=1; i <= totalBulletsFireInSingleShoot;i++){
 
-		            Vector3 directionPlayer = player.position - bulletPosition.position; 
 		            Transform bulletClone = Instantiate(bullet,bulletPosition.position, player.rotation)  as Transform;
                     // Each bullet heads for where the player is at the moment of firing and is
                     // removed after 2.5 s.

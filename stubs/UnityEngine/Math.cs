@@ -28,13 +28,6 @@ namespace UnityEngine
 		public static Vector3 Cross (Vector3 a, Vector3 b) => new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
 
-		/// <summary>Degrees between the two directions, 0 to 180.</summary>
-		public static float Angle (Vector3 from, Vector3 to)
-		{
-			float lengths = from.magnitude * to.magnitude;
-			return lengths < 1e-10f ? 0 : (float)(Math.Acos (Math.Clamp (Dot (from, to) / lengths, -1, 1)) * 180 / Math.PI);
-		}
-
 		public override string ToString () => FormattableString.Invariant ($"({x:0.0}, {y:0.0}, {z:0.0})");
 	}
 

@@ -210,7 +210,5 @@ namespace UnityEngine
 		{
 			position += rotation * translation;
 		}
-
-		public Vector3 TransformDirection (Vector3 direction) => rotation * direction;
 	}
 }
