@@ -14,7 +14,7 @@ public class HealthBar : MonoBehaviour {
 	public float healthBarLength;
 	public GUISkin sking; 		
 	
-	bool isTrue;
+	bool isTimeUp;
 	public Texture gameOver;
 	int selectedLevel;
 	    
@@ -69,7 +69,7 @@ public class HealthBar : MonoBehaviour {
 		{  
 		  curHealth = 0;
 		  print("health bar Zero ");
-		   isTrue = true;
+		   isTimeUp = true;
 		   Global.attack = true;
 		} 
 		else if(curHealth > 0 && Global.deadCount==(selectedLevel+2))

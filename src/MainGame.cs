@@ -16,7 +16,7 @@ public class MainGame : MonoBehaviour
 	public GunHanddle gunHanddle;
 	public HealthBar m_healthbar;
 	public FPSInputController inputControler;
-	bool isTrue;
+	bool isLoadingNext;
 	public  BombBlast blst;
 	public Texture gunsbg;
 	public Transform pn_pause;
@@ -105,7 +105,7 @@ public class MainGame : MonoBehaviour
 		GameObject[] obj = GameObject.FindGameObjectsWithTag("stag");
 		if(obj.Length == 0)
 		{
-            if(!isTrue)
+            if(!isLoadingNext)
             {
 			    Global.isSucess = true;
             }else
@@ -125,7 +125,7 @@ public class MainGame : MonoBehaviour
 		{
 			if(Global.deadCount == selectedLevel + 2)
 			{
-                if(!isTrue)
+                if(!isLoadingNext)
                 {
 				        Global.isSucess = true;
                 }else
@@ -140,7 +140,7 @@ public class MainGame : MonoBehaviour
             int rd = Random.Range(10,15);
 			if( Global.deadCount == rd)
 			{
-                if(!isTrue)
+                if(!isLoadingNext)
                 {
 				    Global.isSucess = true;
                 }else
@@ -240,7 +240,7 @@ public class MainGame : MonoBehaviour
 	{
 		print ("Next");
         // Keeps checkDeath and checkDeath2 from setting success again before the new scene loads.
-        isTrue = true;
+        isLoadingNext = true;
         Global.isSucess = false;
 		// Finishing level 3 stores 4 as the selected level, and as the unlocked one unless a higher
 		// level is unlocked already.
