@@ -40,8 +40,8 @@ using UnityEngine;
 	private float time = 0;
 	private float nextFire = 0;
 	private float stopFiringForSomeTime = 0;
-	private int countBullets = 0;
-	private float tempReloadTime = 2f;
+	private int countVolleys = 0;
+	private float reloadEndTime = 2f;
 	public GameObject flame;	 
 	private bool isReloading = false; 
 	public LayerMask mask;
@@ -150,7 +150,7 @@ using UnityEngine;
 		 
 		        // ReloadGun refills the magazine at once; this flag only blocks firing until
 		        // reloadTime has passed, e.g. a reload at 10 s allows fire after 12 s.
-		        if(isReloading && tempReloadTime < Time.time)
+		        if(isReloading && reloadEndTime < Time.time)
 				{
 				   isReloading = false;
 				}
@@ -172,12 +172,11 @@ using UnityEngine;
 		           }  
 
 		        nextFire = Time.time + fireRate;  
-				// Counts volleys, not bullets: every 15th volley starts a 2 to 5 second pause,
-				// about 3 s of fire at a fireRate of 0.2.
-				countBullets++;
-				if(countBullets > 14)
+				// Every 15th volley starts a 2 to 5 second pause, about 3 s of fire at a fireRate of 0.2.
+				countVolleys++;
+				if(countVolleys > 14)
 				{
-				   countBullets = 0;
+				   countVolleys = 0;
 				   stopFiringForSomeTime = UnityEngine.Random.Range(2f,5f) + Time.time;
 				}
 		      }else{            
@@ -194,7 +193,7 @@ using UnityEngine;
 				  
        
                 animation.Play(reloadAnim.name,PlayMode.StopAll);  
-				tempReloadTime = Time.time + reloadTime; 				
+				reloadEndTime = Time.time + reloadTime; 				
                 
                  // Takes a full magazine from the reserve, or whatever is left if that is less.
                  if(totalBullets >= maximumBulletsInMagazine)
